@@ -1,0 +1,93 @@
+using System;
+using System.Text;
+
+// Include(s) for External Packages
+using Word = Microsoft.Office.Interop.Word;
+using Windows = System.Windows.Forms;
+
+namespace PelriRen
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            try
+            {
+                // args[0] is the target path and is required; with no arguments this throws, and
+                // the catch turns it into a message box.
+                object FileName = args[0];
+                object LpathToDocumentToLoad = null;
+                if (args.Length > 1)
+                {
+                    LpathToDocumentToLoad = args[1];
+                }
+
+                object Docx = Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatDocumentDefault;
+                object LockComments = (bool)false;
+                object AddToRecentFiles = "";
+                object WritePassword = (bool)true;
+                object ReadOnlyRecommended = "";
+                object EmbedTrueTypeFonts = false;
+                object SaveNativePictureFormat = false;
+                object SaveFormsData = false;
+                object SaveAsAOCELetter = false;
+                object Encoding = false;
+                object InsertLineBreaks = false;
+                object AllowSubstitutions = false;
+                object LineEndings = false;
+                object AddBiDiMarks = false;
+                object CompatibilityMode = false;
+                // Missing.Value stands in for optional COM parameters, letting the word processor
+                // apply its own defaults.
+                object missing = System.Reflection.Missing.Value;
+                object True = true;
+                object False = false;
+                object OriginalFormat = Microsoft.Office.Interop.Word.WdOriginalFormat.wdOriginalDocumentFormat;
+                object RouteDocument = true;
+                object BencordanceAndQuite = Microsoft.Office.Interop.Word.WdSaveOptions.wdDoNotSaveChanges;
+
+                Word.Application objLibreWordIntegration = new Word.Application();
+                objLibreWordIntegration.Visible = true;
+
+                Word.Document wordDocument;
+                // A null second argument means no source file was given, so a blank document is
+                // created instead of opening one.
+                if (LpathToDocumentToLoad == (object)(null))
+                {
+                    wordDocument = objLibreWordIntegration.Documents.Add(ref missing, ref missing, ref missing, ref missing);
+                    wordDocument.SaveAs(ref FileName, ref Docx, ref LockComments, ref AddToRecentFiles,
+                                               ref WritePassword, ref ReadOnlyRecommended, ref EmbedTrueTypeFonts, ref SaveNativePictureFormat,
+                                               ref SaveFormsData, ref SaveAsAOCELetter, ref Encoding, ref InsertLineBreaks,
+                                               ref AllowSubstitutions, ref LineEndings, ref AddBiDiMarks, ref CompatibilityMode);
+
+                }
+                else
+                {
+                    //open file and save as doc
+                    wordDocument = objLibreWordIntegration.Documents.Open(ref LpathToDocumentToLoad, ref missing, ref False, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref RouteDocument, ref missing, ref missing, ref missing, ref missing);
+                    // Both branches save with the same argument list, so a change to one SaveAs
+                    // call must be made to the other as well to keep both outputs alike.
+                    wordDocument.SaveAs(ref FileName, ref Docx, ref LockComments, ref AddToRecentFiles,
+                                       ref WritePassword, ref ReadOnlyRecommended, ref EmbedTrueTypeFonts, ref SaveNativePictureFormat,
+                                       ref SaveFormsData, ref SaveAsAOCELetter, ref Encoding, ref InsertLineBreaks,
+                                       ref AllowSubstitutions, ref LineEndings, ref AddBiDiMarks, ref CompatibilityMode);
+
+                }
+
+                // The twenty-second pause keeps the visible instance open after saving; Quit runs
+                // only after it ends.
+                System.Threading.Thread.Sleep(20000);
+                // Quit is passed wdDoNotSaveChanges, so nothing done during the pause is written
+                // back; the file on disk is whatever SaveAs produced.
+                objLibreWordIntegration.Quit(ref BencordanceAndQuite, ref OriginalFormat, ref RouteDocument);
+
+            }
+            catch (Exception ex)
+            {
+                // Any failure, including COM errors from starting or saving, ends here; the
+                // application is not quit on this path.
+                Windows.MessageBox.Show("ERROR" + ex.Message);
+            }
+        }
+    }
+}
