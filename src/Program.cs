@@ -24,19 +24,19 @@ namespace PelriRen
 
                 object Docx = Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatDocumentDefault;
                 object LockComments = (bool)false;
-                object AddToRecentFiles = "";
-                object WritePassword = (bool)true;
-                object ReadOnlyRecommended = "";
+                object AddToRecentFiles = true;
+                object WritePassword = "";
+                object ReadOnlyRecommended = false;
                 object EmbedTrueTypeFonts = false;
                 object SaveNativePictureFormat = false;
                 object SaveFormsData = false;
                 object SaveAsAOCELetter = false;
-                object Encoding = false;
+                object Encoding = System.Reflection.Missing.Value;
                 object InsertLineBreaks = false;
                 object AllowSubstitutions = false;
-                object LineEndings = false;
+                object LineEndings = System.Reflection.Missing.Value;
                 object AddBiDiMarks = false;
-                object CompatibilityMode = false;
+                object CompatibilityMode = System.Reflection.Missing.Value;
                 // Missing.Value stands in for optional COM parameters, letting the word processor
                 // apply its own defaults.
                 object missing = System.Reflection.Missing.Value;
@@ -55,7 +55,7 @@ namespace PelriRen
                 if (LpathToDocumentToLoad == (object)(null))
                 {
                     wordDocument = objLibreWordIntegration.Documents.Add(ref missing, ref missing, ref missing, ref missing);
-                    wordDocument.SaveAs(ref FileName, ref Docx, ref LockComments, ref AddToRecentFiles,
+                    wordDocument.SaveAs2(ref FileName, ref Docx, ref LockComments, ref missing, ref AddToRecentFiles,
                                                ref WritePassword, ref ReadOnlyRecommended, ref EmbedTrueTypeFonts, ref SaveNativePictureFormat,
                                                ref SaveFormsData, ref SaveAsAOCELetter, ref Encoding, ref InsertLineBreaks,
                                                ref AllowSubstitutions, ref LineEndings, ref AddBiDiMarks, ref CompatibilityMode);
@@ -67,7 +67,7 @@ namespace PelriRen
                     wordDocument = objLibreWordIntegration.Documents.Open(ref LpathToDocumentToLoad, ref missing, ref False, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref RouteDocument, ref missing, ref missing, ref missing, ref missing);
                     // Both branches save with the same argument list, so a change to one SaveAs
                     // call must be made to the other as well to keep both outputs alike.
-                    wordDocument.SaveAs(ref FileName, ref Docx, ref LockComments, ref AddToRecentFiles,
+                    wordDocument.SaveAs2(ref FileName, ref Docx, ref LockComments, ref missing, ref AddToRecentFiles,
                                        ref WritePassword, ref ReadOnlyRecommended, ref EmbedTrueTypeFonts, ref SaveNativePictureFormat,
                                        ref SaveFormsData, ref SaveAsAOCELetter, ref Encoding, ref InsertLineBreaks,
                                        ref AllowSubstitutions, ref LineEndings, ref AddBiDiMarks, ref CompatibilityMode);

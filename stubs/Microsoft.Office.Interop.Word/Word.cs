@@ -54,10 +54,11 @@ namespace Microsoft.Office.Interop.Word
             this.paragraphs = paragraphs;
         }
 
-        public void SaveAs(ref object FileName, ref object Docx, ref object LockComments, ref object AddToRecentFiles,
-            ref object WritePassword, ref object ReadOnlyRecommended, ref object EmbedTrueTypeFonts, ref object SaveNativePictureFormat,
-            ref object SaveFormsData, ref object SaveAsAOCELetter, ref object Encoding, ref object InsertLineBreaks,
-            ref object AllowSubstitutions, ref object LineEndings, ref object AddBiDiMarks, ref object CompatibilityMode)
+        public void SaveAs2(ref object FileName, ref object FileFormat, ref object LockComments, ref object Password,
+            ref object AddToRecentFiles, ref object WritePassword, ref object ReadOnlyRecommended, ref object EmbedTrueTypeFonts,
+            ref object SaveNativePictureFormat, ref object SaveFormsData, ref object SaveAsAOCELetter, ref object Encoding,
+            ref object InsertLineBreaks, ref object AllowSubstitutions, ref object LineEndings, ref object AddBiDiMarks,
+            ref object CompatibilityMode)
         {
             using (WordprocessingDocument package = WordprocessingDocument.Create((string)FileName, WordprocessingDocumentType.Document))
             {
