@@ -46,15 +46,15 @@ namespace PelriRen
                 object RouteDocument = true;
                 object BencordanceAndQuite = Microsoft.Office.Interop.Word.WdSaveOptions.wdDoNotSaveChanges;
 
-                Word.Application objLibreWordIntegration = new Word.Application();
-                objLibreWordIntegration.Visible = true;
+                Word.Application wordApplication = new Word.Application();
+                wordApplication.Visible = true;
 
                 Word.Document wordDocument;
                 // A null second argument means no source file was given, so a blank document is
                 // created instead of opening one.
                 if (LpathToDocumentToLoad == (object)(null))
                 {
-                    wordDocument = objLibreWordIntegration.Documents.Add(ref missing, ref missing, ref missing, ref missing);
+                    wordDocument = wordApplication.Documents.Add(ref missing, ref missing, ref missing, ref missing);
                     wordDocument.SaveAs2(ref FileName, ref Docx, ref LockComments, ref missing, ref AddToRecentFiles,
                                                ref WritePassword, ref ReadOnlyRecommended, ref EmbedTrueTypeFonts, ref SaveNativePictureFormat,
                                                ref SaveFormsData, ref SaveAsAOCELetter, ref Encoding, ref InsertLineBreaks,
@@ -64,7 +64,7 @@ namespace PelriRen
                 else
                 {
                     //open file and save as doc
-                    wordDocument = objLibreWordIntegration.Documents.Open(ref LpathToDocumentToLoad, ref missing, ref False, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref RouteDocument, ref missing, ref missing, ref missing, ref missing);
+                    wordDocument = wordApplication.Documents.Open(ref LpathToDocumentToLoad, ref missing, ref False, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref RouteDocument, ref missing, ref missing, ref missing, ref missing);
                     // Both branches save with the same argument list, so a change to one SaveAs
                     // call must be made to the other as well to keep both outputs alike.
                     wordDocument.SaveAs2(ref FileName, ref Docx, ref LockComments, ref missing, ref AddToRecentFiles,
@@ -79,7 +79,7 @@ namespace PelriRen
                 System.Threading.Thread.Sleep(20000);
                 // Quit is passed wdDoNotSaveChanges, so nothing done during the pause is written
                 // back; the file on disk is whatever SaveAs produced.
-                objLibreWordIntegration.Quit(ref BencordanceAndQuite, ref OriginalFormat, ref RouteDocument);
+                wordApplication.Quit(ref BencordanceAndQuite, ref OriginalFormat, ref RouteDocument);
 
             }
             catch (Exception ex)
