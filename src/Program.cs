@@ -16,10 +16,10 @@ namespace PelriRen
                 // args[0] is the target path and is required; with no arguments this throws, and
                 // the catch turns it into a message box.
                 object FileName = args[0];
-                object LpathToDocumentToLoad = null;
+                object pathToDocumentToLoad = null;
                 if (args.Length > 1)
                 {
-                    LpathToDocumentToLoad = args[1];
+                    pathToDocumentToLoad = args[1];
                 }
 
                 object Docx = Microsoft.Office.Interop.Word.WdSaveFormat.wdFormatDocumentDefault;
@@ -52,7 +52,7 @@ namespace PelriRen
                 Word.Document wordDocument;
                 // A null second argument means no source file was given, so a blank document is
                 // created instead of opening one.
-                if (LpathToDocumentToLoad == (object)(null))
+                if (pathToDocumentToLoad == (object)(null))
                 {
                     wordDocument = wordApplication.Documents.Add(ref missing, ref missing, ref missing, ref missing);
                     wordDocument.SaveAs2(ref FileName, ref Docx, ref LockComments, ref missing, ref AddToRecentFiles,
@@ -64,7 +64,7 @@ namespace PelriRen
                 else
                 {
                     //open file and save as doc
-                    wordDocument = wordApplication.Documents.Open(ref LpathToDocumentToLoad, ref missing, ref False, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref RouteDocument, ref missing, ref missing, ref missing, ref missing);
+                    wordDocument = wordApplication.Documents.Open(ref pathToDocumentToLoad, ref missing, ref False, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref RouteDocument, ref missing, ref missing, ref missing, ref missing);
                     // Both branches save with the same argument list, so a change to one SaveAs
                     // call must be made to the other as well to keep both outputs alike.
                     wordDocument.SaveAs2(ref FileName, ref Docx, ref LockComments, ref missing, ref AddToRecentFiles,
