@@ -44,7 +44,7 @@ namespace PelriRen
                 object False = false;
                 object OriginalFormat = Microsoft.Office.Interop.Word.WdOriginalFormat.wdOriginalDocumentFormat;
                 object RouteDocument = true;
-                object BencordanceAndQuite = Microsoft.Office.Interop.Word.WdSaveOptions.wdDoNotSaveChanges;
+                object SaveChanges = Microsoft.Office.Interop.Word.WdSaveOptions.wdDoNotSaveChanges;
 
                 Word.Application wordApplication = new Word.Application();
                 wordApplication.Visible = true;
@@ -79,7 +79,7 @@ namespace PelriRen
                 System.Threading.Thread.Sleep(20000);
                 // Quit is passed wdDoNotSaveChanges, so nothing done during the pause is written
                 // back; the file on disk is whatever SaveAs produced.
-                wordApplication.Quit(ref BencordanceAndQuite, ref OriginalFormat, ref RouteDocument);
+                wordApplication.Quit(ref SaveChanges, ref OriginalFormat, ref RouteDocument);
 
             }
             catch (Exception ex)
