@@ -18,22 +18,22 @@ namespace Microsoft.Office.Interop.Word
         public bool Visible { get; set; }
         public Documents Documents { get; } = new Documents();
 
-        public void Quit(ref object BencordanceAndQuite, ref object OriginalFormat, ref object RouteDocument) { }
+        public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument) { }
     }
 
     public class Documents
     {
-        public Document Add(ref object Missing1, ref object Missing2, ref object Missing3, ref object Missing4)
+        public Document Add(ref object Template, ref object NewTemplate, ref object DocumentType, ref object Visible)
         {
             return new Document(new List<string>());
         }
 
-        public Document Open(ref object LpathToDocumentToLoad, ref object Missing2, ref object False, ref object Missing4,
-            ref object Missing5, ref object Missing6, ref object Missing7, ref object Missing8, ref object Missing9,
-            ref object Missing10, ref object Missing11, ref object RouteDocument, ref object Missing13,
-            ref object Missing14, ref object Missing15, ref object Missing16)
+        public Document Open(ref object FileName, ref object ConfirmConversions, ref object ReadOnly, ref object AddToRecentFiles,
+            ref object PasswordDocument, ref object PasswordTemplate, ref object Revert, ref object WritePasswordDocument,
+            ref object WritePasswordTemplate, ref object Format, ref object Encoding, ref object Visible,
+            ref object OpenAndRepair, ref object DocumentDirection, ref object NoEncodingDialog, ref object XMLTransform)
         {
-            string path = (string)LpathToDocumentToLoad;
+            string path = (string)FileName;
             if (!path.EndsWith(".docx", System.StringComparison.OrdinalIgnoreCase))
             {
                 return new Document(File.ReadAllLines(path).ToList());
