@@ -65,7 +65,7 @@ namespace PelriRen
                 {
                     //open file and save as doc
                     wordDocument = wordApplication.Documents.Open(ref pathToDocumentToLoad, ref missing, ref False, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref RouteDocument, ref missing, ref missing, ref missing, ref missing);
-                    // Both branches save with the same argument list, so a change to one SaveAs
+                    // Both branches save with the same argument list, so a change to one SaveAs2
                     // call must be made to the other as well to keep both outputs alike.
                     wordDocument.SaveAs2(ref FileName, ref Docx, ref LockComments, ref missing, ref AddToRecentFiles,
                                        ref WritePassword, ref ReadOnlyRecommended, ref EmbedTrueTypeFonts, ref SaveNativePictureFormat,
@@ -78,7 +78,7 @@ namespace PelriRen
                 // only after it ends.
                 System.Threading.Thread.Sleep(20000);
                 // Quit is passed wdDoNotSaveChanges, so nothing done during the pause is written
-                // back; the file on disk is whatever SaveAs produced.
+                // back; the file on disk is whatever SaveAs2 produced.
                 wordApplication.Quit(ref SaveChanges, ref OriginalFormat, ref RouteDocument);
 
             }
